@@ -1,4 +1,4 @@
-using STR.Common.Contracts;
+using SOLLENO.Common.Contracts;
 
 namespace UpkManager.Entities {
     /// <summary>
