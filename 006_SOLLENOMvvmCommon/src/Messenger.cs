@@ -37,7 +37,7 @@ namespace SOLLENO.MvvmCommon
 
         public void Send<T>(T Message)
         {
-            Type messageType = Message.GetType();
+            Type messageType = Message == null ? typeof(T) : Message.GetType();
             List<Registration> matching;
             lock (registrations)
             {
