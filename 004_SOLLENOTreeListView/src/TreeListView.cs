@@ -12,7 +12,7 @@ namespace SOLLENO.TreeListView {
     /// </summary>
     public class TreeListView : TreeView  {
         /// <summary>
-        /// Created once in the constructor and runs for the whole life of the control. Each tick
+        /// Created once in the constructor and runs while the control is loaded. Each tick
         /// stops and restarts it.
         /// </summary>
         readonly DispatcherTimer resizeTimer;
@@ -62,11 +62,12 @@ namespace SOLLENO.TreeListView {
             // but the control seems to resize about every 500 ms during the initial window
             // sizing, so 750 should do nicely
             resizeTimer = new DispatcherTimer();
-            // Ticks start right away, even before the control is loaded. Each tick refreshes the
-            // auto-width columns.
+            // Ticks run while the control is loaded; unloading stops them, so the dispatcher no
+            // longer holds the control. Each tick refreshes the auto-width columns.
             resizeTimer.Tick += onPropertyChanged;
             resizeTimer.Interval = TimeSpan.FromMilliseconds(750);
-            resizeTimer.Start();
+            Loaded += (sender, args) => resizeTimer.Start();
+            Unloaded += (sender, args) => resizeTimer.Stop();
         }
         #region Event Handlers
         /// <summary>

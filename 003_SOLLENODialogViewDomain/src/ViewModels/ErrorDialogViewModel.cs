@@ -177,7 +177,7 @@ namespace SOLLENO.DialogView.Domain.ViewModels
         /// <summary>
         /// Initializes a new instance of the ErrorDialogViewModel class.
         /// </summary>
-        public ErrorDialogViewModel() { }
+        public ErrorDialogViewModel() { errors = new List<ApplicationErrorMessage>(); }
 
         /// <summary>
         /// Initializes a new instance of the ErrorDialogViewModel class.
@@ -186,8 +186,6 @@ namespace SOLLENO.DialogView.Domain.ViewModels
         [ImportingConstructor]
         public ErrorDialogViewModel(IMessenger Messenger, IAsyncService AsyncService)
         {
-            // The parameterless constructor leaves errors null, so every getter would throw on a
-            // design-time instance.
             errors = new List<ApplicationErrorMessage>();
             messenger = Messenger;
             asyncService = AsyncService;

@@ -85,7 +85,6 @@ namespace SOLLENO.DialogView.Domain.ViewModels
         /// </summary>
         public string Message
         {
-            // Throws on a design-time instance, where dialogMessage is never set.
             get { return dialogMessage.Message; }
         }
 
@@ -132,7 +131,7 @@ namespace SOLLENO.DialogView.Domain.ViewModels
         /// <summary>
         /// Instantiates a new instance of the class
         /// </summary>
-        public MessageBoxDialogViewModel() {}
+        public MessageBoxDialogViewModel() { dialogMessage = new MessageBoxDialogMessage { HasCancel = true}; }
 
         /// <summary>
         /// Instantiates a new instance of the class
