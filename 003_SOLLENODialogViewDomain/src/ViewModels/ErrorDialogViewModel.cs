@@ -6,6 +6,7 @@ using System.ComponentModel.Composition;
 using System.Windows;
 using SOLLENO.Common.Extensions;
 using SOLLENO.Common.Messages;
+using SOLLENO.DialogView.Domain.Constants;
 using SOLLENO.DialogView.Domain.Contracts;
 using SOLLENO.DialogView.Domain.Messages;
 using SOLLENO.MvvmCommon;
@@ -223,7 +224,7 @@ namespace SOLLENO.DialogView.Domain.ViewModels
                 // Errors are always stored; the window opens only when the sender asks, leaving
                 // the rest to be browsed later.
                 if ( message.OpenErrorWindow )
-                    messenger.Send( new OpenDialogMessage () {Name = "SOLLENO.DialogView.ErrorDialog", IsError = true} );
+                    messenger.Send( new OpenDialogMessage () {Name = DialogNames.ErrorDialog, IsError = true} );
             }  );
         }
 

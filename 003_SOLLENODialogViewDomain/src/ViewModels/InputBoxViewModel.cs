@@ -2,6 +2,7 @@
 
 using System.ComponentModel.Composition;
 using System.Threading.Tasks;
+using SOLLENO.DialogView.Domain.Constants;
 using SOLLENO.DialogView.Domain.Contracts;
 using SOLLENO.DialogView.Domain.Messages;
 using SOLLENO.MvvmCommon;
@@ -145,7 +146,7 @@ namespace SOLLENO.DialogView.Domain.ViewModels
             // The default input is set before the open request, so the box shows it straight away.
             InputText = message.DefaultInput;            
 
-            messenger.Send(new OpenDialogMessage { Name = "SOLLENO.DialogView.InputBoxDialog" });
+            messenger.Send(new OpenDialogMessage { Name = DialogNames.InputBoxDialog });
             // Refreshes the header, message and button text bound to the replaced message.
             RaisePropertyChanged();
         }

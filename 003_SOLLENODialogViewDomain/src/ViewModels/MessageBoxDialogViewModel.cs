@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System.ComponentModel.Composition;
+using SOLLENO.DialogView.Domain.Constants;
 using SOLLENO.DialogView.Domain.Contracts;
 using SOLLENO.DialogView.Domain.Messages;
 using SOLLENO.MvvmCommon;
@@ -178,7 +179,7 @@ namespace SOLLENO.DialogView.Domain.ViewModels
             // Refreshes all bindings before the open request, so the dialog shows the new text.
             RaisePropertyChanged();
 
-            messenger.Send(new OpenDialogMessage { Name = "SOLLENO.DialogView.MessageBoxDialog" });
+            messenger.Send(new OpenDialogMessage { Name = DialogNames.MessageBoxDialog });
         }
 
         #endregion      
