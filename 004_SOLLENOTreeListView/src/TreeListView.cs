@@ -17,7 +17,7 @@ namespace SOLLENO.TreeListView {
         /// </summary>
         readonly DispatcherTimer resizeTimer;
 
-       #region DeptendencyProperty Columns
+       #region DependencyProperty Columns
         public static readonly DependencyProperty ColumnsProperty = DependencyProperty.Register("Columns", typeof(GridViewColumnCollection), typeof(TreeListView), new UIPropertyMetadata(null));
         public GridViewColumnCollection Columns {
             get { return GetValue(ColumnsProperty) as GridViewColumnCollection; }
@@ -64,7 +64,7 @@ namespace SOLLENO.TreeListView {
             resizeTimer = new DispatcherTimer();
             // Ticks run while the control is loaded; unloading stops them, so the dispatcher no
             // longer holds the control. Each tick refreshes the auto-width columns.
-            resizeTimer.Tick += onPropertyChanged;
+            resizeTimer.Tick += onResizeTimerTick;
             resizeTimer.Interval = TimeSpan.FromMilliseconds(750);
             Loaded += (sender, args) => resizeTimer.Start();
             Unloaded += (sender, args) => resizeTimer.Stop();
@@ -119,7 +119,7 @@ namespace SOLLENO.TreeListView {
         /// </summary>
         /// <param name="sender">The sender object.</param>
         /// <param name="args">The EventArgs that contains the information about the event.</param>
-        private void onPropertyChanged(object sender, EventArgs args) {
+        private void onResizeTimerTick(object sender, EventArgs args) {
             // Stopped while the widths change and started again afterwards, so the timer keeps
             // running after each pass.
             resizeTimer.Stop();

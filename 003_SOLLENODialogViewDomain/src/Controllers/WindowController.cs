@@ -45,9 +45,9 @@ namespace SOLLENO.DialogView.Domain.Controllers
         /// Initializes a new instance of the WindowController class.
         /// </summary>
         [ImportingConstructor]
-        public WindowController(WindowViewModel ViewModel, IMessenger Messenger, [ImportMany] IEnumerable<Lazy<IWindowViewLocator, IViewTagMetadata>> DialogViews)
+        public WindowController(WindowViewModel ViewModel, IMessenger Messenger, [ImportMany] IEnumerable<Lazy<IWindowViewLocator, IViewTagMetadata>> WindowViews)
         {
-            // Only the view model and messenger are kept; the DialogViews imports are accepted by
+            // Only the view model and messenger are kept; the WindowViews imports are accepted by
             // the constructor but never stored or read here.
             viewModel = ViewModel;
             messenger = Messenger;

@@ -165,7 +165,7 @@ namespace SOLLENO.DialogView.Domain.ViewModels
         #region AsyncService
 
         /// <summary>
-        /// Reference to asynchiousService
+        /// Reference to the async service
         /// </summary>
         readonly IAsyncService asyncService;
 

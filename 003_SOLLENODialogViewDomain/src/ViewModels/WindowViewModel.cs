@@ -16,7 +16,7 @@ namespace SOLLENO.DialogView.Domain.ViewModels
     {
         #region Fields
         private RelayCommandAsync<System.ComponentModel.CancelEventArgs> closing;
-        private RelayCommandAsync<EventArgs> initalized;
+        private RelayCommandAsync<EventArgs> initialized;
         private RelayCommandAsync<System.Windows.RoutedEventArgs> loaded;
         private IWindowViewModel windowContent;
 
@@ -105,15 +105,15 @@ namespace SOLLENO.DialogView.Domain.ViewModels
         /// </summary>
         public RelayCommandAsync<EventArgs> Initialized
         {
-            get { return initalized; }
+            get { return initialized; }
             set
             {
-                if (initalized == value)
+                if (initialized == value)
                 {
                     return;
                 }
 
-                initalized = value;
+                initialized = value;
                 RaisePropertyChanged(() => Initialized);
             }
         }
