@@ -25,7 +25,7 @@ namespace SOLLENO.MvvmCommon.Mef
         public void Initialize<T>(Func<T> Registrar)
         {
             // Registrar may return any type; only a ComposablePartCatalog is accepted.
-            catalog = (Registrar()) as ComposablePartCatalog;
+            catalog = Registrar() as ComposablePartCatalog;
             if (catalog == null)
             {
                 throw new Exception("Return from Registrar() must be ComposablePartCatalog.");
@@ -44,8 +44,7 @@ namespace SOLLENO.MvvmCommon.Mef
         {
             // Returns the first matching export, or null when none exists, instead of throwing
             // like Get<T>.
-            var Objects = container.GetExports(Type, null, null);
-            var Object = Objects.FirstOrDefault();
+            var Object = container.GetExports(Type, null, null).FirstOrDefault();
             if (Object != null)
             {
                 return Object.Value;
@@ -62,13 +61,13 @@ namespace SOLLENO.MvvmCommon.Mef
         {
             // The import definition requires the NonShared creation policy, so MEF builds a fresh
             // instance and never returns the shared one.
-            var ExportSet = (container.GetExports(new ContractBasedImportDefinition(
+            var ExportSet = container.GetExports(new ContractBasedImportDefinition(
                     AttributedModelServices.GetContractName(typeof(T)),
                     AttributedModelServices.GetTypeIdentity(typeof(T)),
                     null,
                     ImportCardinality.ZeroOrMore,
                     isRecomposable: false,
-                    isPrerequisite: false, requiredCreationPolicy: CreationPolicy.NonShared)));
+                    isPrerequisite: false, requiredCreationPolicy: CreationPolicy.NonShared));
             // SingleOrDefault throws if more than one export matches the contract, and yields null
             // when none does.
             var Export = ExportSet.SingleOrDefault();
